@@ -1,0 +1,150 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class EffectObjectTwinkleType : DHPoolGameObject
+{
+	public GameObject _cellGameObject;
+
+	protected List<EffectObjectTwinkleCellSpriteObject> _cellGameObjectList;
+
+	protected Vector2 _baseObjectSpriteSize;
+
+	protected Transform _targetTransform;
+
+	protected bool _isTargetMode;
+
+	public float _destroyTime = 0.5f;
+
+	public float _nextCellAppearTime = 0.2f;
+
+	public int _cellObjectCreateNumber = 1;
+
+	protected override void Awake()
+	{
+		base.Awake();
+		_cellGameObjectList = new List<EffectObjectTwinkleCellSpriteObject>();
+		for (int i = 0; i < _cellObjectCreateNumber; i++)
+		{
+			GameObject gameObject = Object.Instantiate(_cellGameObject) as GameObject;
+			EffectObjectTwinkleCellSpriteObject component = gameObject.GetComponent<EffectObjectTwinkleCellSpriteObject>();
+			component.ThisTransform.parent = _thisTransform;
+			component.InitEffectObjectTwinkleCellSpriteObject();
+			_cellGameObjectList.Add(component);
+		}
+	}
+
+	public virtual void SetActiveSpriteObject(bool isActiveSpriteObject)
+	{
+		_thisGameObject.SetActive(isActiveSpriteObject);
+	}
+
+	public virtual bool IsActiveSpriteObject()
+	{
+		return _thisGameObject.activeSelf;
+	}
+
+	public virtual void DestroySpriteObject(int destroyType)
+	{
+		if (destroyType == 0)
+		{
+			PoolManager.Despawn(_thisGameObject);
+		}
+	}
+
+	public virtual void ResetEffectObject()
+	{
+	}
+
+	public virtual void ResetEffectObject(Vector3 createPosition, Vector2 baseObjectSpriteSize)
+	{
+		_isTargetMode = false;
+		_thisTransform.position = createPosition;
+		_baseObjectSpriteSize = baseObjectSpriteSize;
+		for (int i = 0; i < _cellGameObjectList.Count; i++)
+		{
+			EffectObjectTwinkleCellSpriteObject effectObjectTwinkleCellSpriteObject = _cellGameObjectList[i];
+			if (effectObjectTwinkleCellSpriteObject != null)
+			{
+				effectObjectTwinkleCellSpriteObject.InitEffectObjectTwinkleCellSpriteObject();
+			}
+		}
+	}
+
+	public virtual void ResetEffectObject(Transform targetTransform, Vector2 baseObjectSpriteSize, bool isUpMode)
+	{
+		_isTargetMode = true;
+		_targetTransform = targetTransform;
+		_baseObjectSpriteSize = baseObjectSpriteSize;
+		for (int i = 0; i < _cellGameObjectList.Count; i++)
+		{
+			EffectObjectTwinkleCellSpriteObject effectObjectTwinkleCellSpriteObject = _cellGameObjectList[i];
+			if (effectObjectTwinkleCellSpriteObject != null)
+			{
+				effectObjectTwinkleCellSpriteObject.InitEffectObjectTwinkleCellSpriteObject();
+			}
+		}
+	}
+
+	public virtual void StartAction()
+	{
+		StartCoroutine("EffectStart");
+		StartCoroutine("CheckDestory");
+	}
+
+	protected virtual IEnumerator EffectStart()
+	{
+		float t = 0f;
+		yield return null;
+		while (true)
+		{
+			t += Time.deltaTime;
+			if (t >= _nextCellAppearTime)
+			{
+				EffectObjectTwinkleCellSpriteObject selectObject = null;
+				for (int i = 0; i < _cellGameObjectList.Count; i++)
+				{
+					EffectObjectTwinkleCellSpriteObject effectObjectTwinkleCellSpriteObject = _cellGameObjectList[i];
+					if (!(effectObjectTwinkleCellSpriteObject == null) && !effectObjectTwinkleCellSpriteObject.IsActiveSpriteObject())
+					{
+						selectObject = effectObjectTwinkleCellSpriteObject;
+						break;
+					}
+				}
+				if (selectObject != null)
+				{
+					float randomPositionX = Random.Range(0f - _baseObjectSpriteSize.x, _baseObjectSpriteSize.x);
+					float randomPositionY = Random.Range(0f - _baseObjectSpriteSize.y, _baseObjectSpriteSize.y);
+					if (_isTargetMode)
+					{
+						selectObject.ResetEffectObjectTwinkleCellSpriteObject(new Vector3(_targetTransform.position.x + randomPositionX, _targetTransform.position.y + randomPositionY, selectObject.ThisTransform.position.z));
+					}
+					else
+					{
+						selectObject.ResetEffectObjectTwinkleCellSpriteObject(new Vector3(_thisTransform.position.x + randomPositionX, _thisTransform.position.y + randomPositionY, selectObject.ThisTransform.position.z));
+					}
+					selectObject.StartMoveAcation();
+					t = 0f;
+				}
+			}
+			yield return null;
+		}
+	}
+
+	protected virtual IEnumerator CheckDestory()
+	{
+		float t2 = 0f;
+		bool isDone = false;
+		yield return null;
+		while (!isDone)
+		{
+			t2 += Time.deltaTime;
+			if (t2 >= _destroyTime)
+			{
+				isDone = true;
+			}
+			yield return null;
+		}
+		DestroySpriteObject(0);
+	}
+}

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public static class  LoadingPanel {
+public static class  LoadingWindows {
 
 	public static string Encrypt(string toEncrypt, string key)
 	{

@@ -17,6 +17,7 @@ public static class Program
 	{
 		Player.Out = output;
 		Player.LoadScene("LogoScene");
+		Managers.DataStream.ServerAddress = Settings.Get("GAME_SERVER", "http://127.0.0.1:7801/");
 		string line;
 		while (!Player.QuitRequested && (line = commands.ReadLine()) != null) {
 			line = line.Trim();

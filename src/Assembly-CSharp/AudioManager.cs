@@ -206,7 +206,7 @@ public class AudioManager : MonoBehaviour
         }
     }
 
-    public GameAudioObject PlayFXSound(FX_SOUND soundType, bool isLoop)
+    public GameAudioObject PlayFXSound(FX_SOUND soundType, bool isLoop = false)
     {
         GameAudioObject resultGameAudioObject = null;
 

@@ -9,6 +9,31 @@ public class Constant : MonoBehaviour {
     public static readonly string DefalutIconName = "defalut_Icon_mcs1_defalut_Icon_1";
     public static readonly string CURRENT_MARKET = "2";
     // End of Version Information =============================================================================================================================================================================
+    // Game Information =============================================================================================================================================================================
+    public static readonly int NoData = 0;
+
+    // Mission Compensation Type / Gain Game Item
+    public static readonly int SOFTCURRENCY = 1;
+    public static readonly int HARDCURRENCY = 2;
+    public static readonly int SOFTGAIN = 1;
+    public static readonly int HARDGAIN = 2;
+
+    // Mission Attain State
+    public static readonly int GOODJOB = 1;
+    public static readonly int CUMULATIVE = 2;
+    public static readonly int FAILURE = 3;
+
+    // PopUp State
+    public static readonly int NOANIMATION = 0;
+    public static readonly int OPEN_POPUP = 1;
+
+    // UI Event State
+    public static readonly int COMPPAUSEGAMERESULTMISSIONRESULTCONATINEROKBUTTONSPRITE = 101;
+
+    // Scene Build Index
+    public static readonly int TitlePage = 1;
+    public static readonly int MapSelectPage = 2;
+    // End of Game Information =============================================================================================================================================================================
     
     #region UI Strings
     // SettingPopupView

@@ -20,7 +20,7 @@ public class StagePatternObjectEnemyMoveMonkey1 : StagePatternObjectEnemyMove
 			this.SetActivePatternObject(true);
 			this.IsRevive = true;
 			this.EnemyLevel++;
-			if (Managers.GameBalanceData != null && this.EnemyType != GameBalanceDataManager.EnemyMoveType.None && this.EnemyLevel != 0)
+			if (Managers.GameBalanceData != null && this.EnemyType != 0 && this.EnemyLevel != 0)
 			{
 				GameBalanceDataManager.EnemyMoveData enemyMoveData = Managers.GameBalanceData.GetEnemyMoveData(this.EnemyType, this.EnemyLevel);
 				this.ObjectHealth = enemyMoveData.ObjectHealth;
@@ -40,9 +40,9 @@ public class StagePatternObjectEnemyMoveMonkey1 : StagePatternObjectEnemyMove
 	public override void	ResetPatternObject(float settingValue)
 	{
 		base.ResetPatternObject(settingValue);
-		this.EnemyType	= GameBalanceDataManager.EnemyMoveType.Monkey1;
+		this.EnemyType	= 1001;
 		this.EnemyLevel	= (int)((settingValue - 1f) / 5f) + 1;
-		if (Managers.GameBalanceData != null && this.EnemyType != GameBalanceDataManager.EnemyMoveType.None && this.EnemyLevel != 0)
+		if (Managers.GameBalanceData != null && this.EnemyType != 0 && this.EnemyLevel != 0)
 		{
 			GameBalanceDataManager.EnemyMoveData enemyMoveData = Managers.GameBalanceData.GetEnemyMoveData(this.EnemyType, this.EnemyLevel);
 			this.ObjectHealth			= enemyMoveData.ObjectHealth;

@@ -139,7 +139,7 @@ public class StagePatternObjectEnemyThrowMonkey1 : StagePatternObjectEnemyThrow
 
 			if (Managers.GameBalanceData != null)
 			{
-				if (EnemyType != UnitEnemyType.EnemyType.Invalid)
+				if (EnemyType != (int)EnemyObjectType.None)
 				{
 					if (EnemyLevel != 0)
 					{
@@ -174,12 +174,12 @@ public class StagePatternObjectEnemyThrowMonkey1 : StagePatternObjectEnemyThrow
 	{
 		base.ResetPatternObject(settingValue);
 		
-		EnemyType = UnitEnemyType.EnemyType.bear;
+		EnemyType = 4001;
 		EnemyLevel = (int) ((settingValue - 1) / 5) + 1;
 		
 		if (Managers.GameBalanceData != null)
 		{
-			if (EnemyType != UnitEnemyType.EnemyType.Invalid)
+			if (EnemyType != (int)EnemyObjectType.None)
 			{
 				if (EnemyLevel != 0)
 				{

@@ -166,7 +166,7 @@ public class StagePatternObjectEnemyThrowMonkey2 : StagePatternObjectEnemyThrow
                 IsRevive = true;
                 EnemyLevel++;
 
-                if((Managers.GameBalanceData != null) && (EnemyType != EnemyObjectType.NONE_TYPE) && (EnemyLevel != 0))
+                if((Managers.GameBalanceData != null) && (EnemyType != (int)EnemyObjectType.None) && (EnemyLevel != 0))
                 {
                     GameBalanceDataManager.EnemyThrowData gameBalanceData = Managers.GameBalanceData.GetEnemyThrowData(EnemyType, EnemyLevel);
                     ObjectHealth = gameBalanceData.ObjectHealth;
@@ -192,10 +192,10 @@ public class StagePatternObjectEnemyThrowMonkey2 : StagePatternObjectEnemyThrow
     {
         base.ResetPatternObject(settingValue);
         
-        EnemyType = EnemyObjectType.ENEMY_PIBB_MONKEY2;
+        EnemyType = 4002;
         EnemyLevel = (int)((settingValue - 1) / 5) + 1;
 
-        if((Managers.GameBalanceData != null) && (EnemyType != EnemyObjectType.NONE_TYPE) && (EnemyLevel != 0))
+        if((Managers.GameBalanceData != null) && (EnemyType != (int)EnemyObjectType.None) && (EnemyLevel != 0))
         {
             GameBalanceDataManager.EnemyThrowData gameBalanceData = Managers.GameBalanceData.GetEnemyThrowData(EnemyType, EnemyLevel);
             ObjectHealth = gameBalanceData.ObjectHealth;

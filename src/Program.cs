@@ -108,8 +108,11 @@ public static class Program
 				if (label != null) sb.Append(" label=\"").Append(label.text).Append('"');
 				UISprite sprite = t.GetComponent<UISprite>();
 				if (sprite != null) sb.Append(" sprite=").Append(sprite.spriteName);
+				if (sprite != null && sprite.fillAmount < 1f) sb.Append(" fill=").Append(sprite.fillAmount.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 				tk2dSprite tk = t.GetComponent<tk2dSprite>();
-				if (tk != null) sb.Append(" at=").Append(t.position);
+				if (tk != null || t.GetComponent<Camera>() != null) sb.Append(" at=").Append(t.position);
+				tk2dSpriteAnimator animator = t.GetComponent<tk2dSpriteAnimator>();
+				if (animator != null && animator.CurrentClip != null) sb.Append(" clip=").Append(animator.CurrentClip.name);
 				Player.Print(sb.ToString());
 			}
 			foreach (Transform child in t) Show(child, depth + 1, prefix);

@@ -111,6 +111,9 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	// The frame number passed with the clip's event.
 	const int EventFrame = 0;
 
+	// The clip played last (tk2d keeps it after it completes).
+	public tk2dSpriteAnimationClip CurrentClip { get { return currentClip; } }
+
 	public void Play (string name)
 	{
 		if (playing && currentClip.name == name) return;

@@ -236,6 +236,9 @@ public class MapSelectManager : MonoBehaviour
 
     private void Awake()
     {
+        // the game scene leaves the time stopped (pause) or slowed (game over) when it comes back here
+        Time.timeScale = 1.0f;
+
         //--------------------------- MAP SELECT SCENE UI AWAKE PART --------------------------------
         float screenHeight = 2.0f * Camera.main.orthographicSize;
         float screenWidth = screenHeight * Camera.main.aspect;

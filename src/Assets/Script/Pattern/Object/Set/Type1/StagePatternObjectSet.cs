@@ -8,6 +8,7 @@ public class StagePatternObjectSet : PatternObjectSet {
 	 * */
 
 	// The set comes near the character: it wakes up with its pattern objects.
+	// The objects gone meanwhile get their revive (an enemy with revives left comes back stronger).
 	public override void OnPatternObjectSetVisible() {
 		base.OnPatternObjectSetVisible();
 
@@ -16,6 +17,9 @@ public class StagePatternObjectSet : PatternObjectSet {
 			PatternObject patternObject = _patternObjectList[i];
 			if(patternObject.gameObject.activeSelf) {
 				patternObject.OnPatternObjectVisible();
+			}
+			else {
+				patternObject.OnPatternObjectRevive();
 			}
 		}
 	}

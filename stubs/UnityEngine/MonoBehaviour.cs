@@ -39,17 +39,8 @@ namespace UnityEngine
 			// Unity only logs that a missing coroutine couldn't be started.
 			return routine == null ? null : Player.StartCoroutine(this, routine, methodName);
 		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		public void StopCoroutine(string methodName) { Player.StopCoroutines(this, methodName); }
 		public void StopAllCoroutines() { Player.StopCoroutines(this, null); }
 
-		public void Invoke(string methodName, float time) { StartCoroutine(InvokeLater(methodName, time)); }
-		IEnumerator InvokeLater(string methodName, float time)
-		{
-			yield return new WaitForSeconds(time);
-			Player.Invoke(this, methodName, null, false);
-		}
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

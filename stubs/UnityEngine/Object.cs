@@ -28,10 +28,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Player.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Player.Clone(original, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Player.Clone(original, null, null); }
 		public static void Destroy(Object obj) { Player.Destroy(obj); }
-		public static void Destroy(Object obj, float delay) { Player.Destroy(obj); }
-		public static void DestroyImmediate(Object obj) { Player.Destroy(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target is Component ? ((Component)target).gameObject : null);
@@ -47,14 +44,6 @@ namespace UnityEngine
 			return null;
 		}
 		public static T FindObjectOfType<T>() where T : Object { return FindObjectOfType(typeof(T)) as T; }
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			List<Object> list = new List<Object>();
-			foreach (GameObject go in Player.SceneObjects())
-				if (go.activeInHierarchy)
-					foreach (Component c in go.GetComponents(type)) list.Add(c);
-			return list.ToArray();
-		}
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
@@ -97,7 +86,6 @@ namespace UnityEngine
 				return true;
 			}
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public bool CompareTag(string t) { return tag == t; }
 
 		public void SetActive(bool value)
@@ -116,25 +104,6 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in _components)
-				if (!c._destroyed && type.IsInstanceOfType(c)) list.Add(c);
-			return list.ToArray();
-		}
-		public T[] GetComponents<T>()
-		{
-			List<T> list = new List<T>();
-			foreach (Component c in _components)
-				if (!c._destroyed && c is T) list.Add((T)(object)c);
-			return list.ToArray();
-		}
-		public T GetComponentInChildren<T>()
-		{
-			T[] all = GetComponentsInChildren<T>(false);
-			return all.Length > 0 ? all[0] : default(T);
-		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
@@ -185,7 +154,6 @@ namespace UnityEngine
 				if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject go in Player.SceneObjects())
@@ -204,8 +172,6 @@ namespace UnityEngine
 		public bool CompareTag(string t) { return _gameObject.tag == t; }
 		public Component GetComponent(Type type) { return _gameObject.GetComponent(type); }
 		public T GetComponent<T>() { return _gameObject.GetComponent<T>(); }
-		public T[] GetComponents<T>() { return _gameObject.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return _gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return _gameObject.GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return _gameObject.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage(string methodName) { _gameObject.SendMessage(methodName); }
@@ -273,7 +239,6 @@ namespace UnityEngine
 			get { return _parent == null ? _localRotation : _parent.rotation * _localRotation; }
 			set { _localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale
 		{
 			get { return _parent == null ? _localScale : Vector3.Scale(_parent.lossyScale, _localScale); }
@@ -290,10 +255,6 @@ namespace UnityEngine
 			Vector3 s = lossyScale;
 			return new Vector3(s.x != 0f ? local.x / s.x : 0f, s.y != 0f ? local.y / s.y : 0f, s.z != 0f ? local.z / s.z : 0f);
 		}
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 		public void Translate(Vector3 translation, Space relativeTo)
@@ -314,7 +275,6 @@ namespace UnityEngine
 			position = point + q * (position - point);
 			rotation = q * rotation;
 		}
-		public void LookAt(Vector3 target) { }
 	}
 
 	public class Behaviour : Component
@@ -330,11 +290,9 @@ namespace UnityEngine
 				if (_gameObject != null && _gameObject.activeInHierarchy) Player.EnabledChanged(this, value);
 			}
 		}
-		public bool isActiveAndEnabled { get { return _enabled && _gameObject.activeInHierarchy; } }
 	}
 
 	[AttributeUsage(AttributeTargets.All)] public class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.All)] public class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
 }

@@ -43,8 +43,6 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public bool isKinematic = true;
-		public bool useGravity;
 	}
 
 	public struct RaycastHit
@@ -105,8 +103,6 @@ namespace UnityEngine
 			}
 			return hits.ToArray();
 		}
-		public static RaycastHit[] RaycastAll(Ray ray, float distance) { return RaycastAll(ray.origin, ray.direction, distance); }
-		public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray.origin, ray.direction, Mathf.Infinity); }
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
 		{
@@ -116,7 +112,6 @@ namespace UnityEngine
 				if (!found || h.distance < hitInfo.distance) { hitInfo = h; found = true; }
 			return found;
 		}
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit h; return Raycast(new Ray(origin, direction), out h, distance); }
 
 		// OnTriggerEnter/Stay/Exit between overlapping boxes: one a trigger, one with a Rigidbody.
 		internal static void SimulateTriggers()
@@ -211,7 +206,6 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
-		public bool playOnAwake;
 		float _startedAt = -1f;
 		bool _paused;
 		float _pausedAfter;
@@ -231,8 +225,5 @@ namespace UnityEngine
 			_paused = true;
 			_pausedAfter = Time.unscaledTime - _startedAt;
 		}
-		public void UnPause() { if (_paused) { _paused = false; _startedAt = Time.unscaledTime - _pausedAfter; } }
 	}
-
-	public class AudioListener : Behaviour { }
 }

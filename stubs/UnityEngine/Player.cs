@@ -323,7 +323,7 @@ namespace UnityEngine
 			Dictionary<object, object> map = new Dictionary<object, object>();
 			List<KeyValuePair<Component, Component>> pairs = new List<KeyValuePair<Component, Component>>();
 			GameObject root = CopyObject(src.transform, parent, map, pairs, asPrefab);
-			root.name = src.name + (src._isPrefab ? "(Clone)" : "(Clone)");
+			root.name = src.name + "(Clone)";
 			foreach (KeyValuePair<Component, Component> pair in pairs) CopyFields(pair.Key, pair.Value, map);
 			if (position.HasValue) root.transform.position = position.Value;
 			if (rotation.HasValue) root.transform.rotation = rotation.Value;
@@ -445,7 +445,6 @@ namespace UnityEngine
 				_loading--;
 			}
 			Application.loadedLevel = index;
-			Application.loadedLevelName = name;
 			LoadedSceneName = name;
 			Print("Scene loaded: " + name);
 			foreach (GameObject go in created)

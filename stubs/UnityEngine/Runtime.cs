@@ -30,9 +30,7 @@ namespace UnityEngine
 		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static float time { get; private set; }
 		public static float unscaledTime { get; private set; }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
 		public static float timeScale = 1f;
-		public static int frameCount { get { return Player.FrameCount; } }
 		internal static void Advance()
 		{
 			unscaledDeltaTime = Player.FrameTime;
@@ -97,8 +95,6 @@ namespace UnityEngine
 		}
 		public static int targetFrameRate { get; set; }
 		public static int loadedLevel { get; internal set; }
-		public static string loadedLevelName { get; internal set; }
-		public static bool isPlaying { get { return true; } }
 		public static void LoadLevel(string name) { Player.RequestScene(name); }
 		public static void Quit()
 		{
@@ -154,9 +150,7 @@ namespace UnityEngine
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Values.TryGetValue(key, out v) ? v : defaultValue; }
 		public static void SetString(string key, string value) { Values[key] = value ?? ""; Save(); }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-		public static void Save(bool unused) { Save(); }
 		internal static void Reset() { _values = null; }
 	}
 
@@ -167,7 +161,6 @@ namespace UnityEngine
 		public static void LogError(object message) { Player.Print("Error: " + message); }
 		public static void LogException(Exception e) { Player.Print("Exception: " + e); }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
 	public static class Resources
@@ -253,7 +246,6 @@ namespace UnityEngine
 	{
 		readonly List<KeyValuePair<string, string>> _fields = new List<KeyValuePair<string, string>>();
 		public void AddField(string fieldName, string value) { _fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
 		internal HttpContent Content { get { return new FormUrlEncodedContent(_fields); } }
 	}
 
@@ -267,7 +259,6 @@ namespace UnityEngine
 		public string error { get; private set; }
 		public WWW(string url) : this(url, (HttpContent)null) { }
 		public WWW(string url, WWWForm form) : this(url, form.Content) { }
-		public WWW(string url, byte[] postData) : this(url, new ByteArrayContent(postData)) { }
 		WWW(string url, HttpContent content)
 		{
 			this.url = url;

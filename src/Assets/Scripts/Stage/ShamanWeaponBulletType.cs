@@ -69,12 +69,6 @@ public class ShamanWeaponBulletType : DHPoolGameObject {
                 enemyThrow.DamageToObject(DamageValue);
                 CrashToEnemy();
             }
-            else if(coll.CompareTag("ENEMY_GHOST")) {
-                StagePatternObjectEnemyGhost enemyGhost = coll.GetComponent<StagePatternObjectEnemyGhost>();
-                enemyGhost.CrashPatternObject(crashType);
-                enemyGhost.DamageToObject(DamageValue);
-                CrashToEnemy();
-            }
             else if(coll.CompareTag("ENEMY_BOSS")) {
                 // the boss is only hurt from behind.
                 StagePatternObjectEnemyBoss enemyBoss = coll.GetComponent<StagePatternObjectEnemyBoss>();

@@ -367,7 +367,7 @@ namespace UnityEngine
 		{
 			for (Type t = src.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object) && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (typeof(Delegate).IsAssignableFrom(f.FieldType) || f.IsNotSerialized) continue;
+					if (typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
 					f.SetValue(dst, CopyValue(f.GetValue(src), map, true));
 				}
 			if (src is Behaviour) ((Behaviour)dst)._enabled = ((Behaviour)src)._enabled;

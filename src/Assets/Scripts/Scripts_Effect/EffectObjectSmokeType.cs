@@ -1,65 +1,13 @@
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
+using System.Collections;
 
-public class EffectObjectSmokeType : DHPoolGameObject
+// The smoke of an opened gate: the up effect's cells, rising all over the base object.
+public class EffectObjectSmokeType : EffectObjectUpType
 {
-	public GameObject _cellGameObject;
-
-	protected List<EffectObjectUpCellSpriteObject> _cellGameObjectList;
-
-	protected Vector2 _baseObjectSpriteSize;
-
-	public float _destroyTime = 0.5f;
-
 	public float _nextCellAppearTime = 0.05f;
 
-	public int _cellObjectCreateNumber = 1;
-
-	protected override void Awake()
-	{
-		base.Awake();
-		_cellGameObjectList = new List<EffectObjectUpCellSpriteObject>();
-		for (int i = 0; i < _cellObjectCreateNumber; i++)
-		{
-			GameObject gameObject = Object.Instantiate(_cellGameObject) as GameObject;
-			EffectObjectUpCellSpriteObject component = gameObject.GetComponent<EffectObjectUpCellSpriteObject>();
-			component.ThisTransform.parent = _thisTransform;
-			component.InitEffectObjectUpCellSpriteObject();
-			_cellGameObjectList.Add(component);
-		}
-	}
-
-	public virtual void DestroySpriteObject(int destroyType)
-	{
-		if (destroyType == 0)
-		{
-			PoolManager.Despawn(_thisGameObject);
-		}
-	}
-
-	public virtual void ResetEffectObject(Vector3 createPosition, Vector2 baseObjectSpriteSize)
-	{
-		_thisTransform.position = createPosition;
-		_baseObjectSpriteSize = baseObjectSpriteSize;
-		for (int i = 0; i < _cellGameObjectList.Count; i++)
-		{
-			EffectObjectUpCellSpriteObject effectObjectUpCellSpriteObject = _cellGameObjectList[i];
-			if (effectObjectUpCellSpriteObject != null)
-			{
-				effectObjectUpCellSpriteObject.InitEffectObjectUpCellSpriteObject();
-			}
-		}
-	}
-
-	public virtual void StartAction()
-	{
-		StartCoroutine("EffectStart");
-		StartCoroutine("CheckDestory");
-	}
-
 	// Smoke puffs rise all over the base object (its sprite extents).
-	protected virtual IEnumerator EffectStart()
+	protected override IEnumerator EffectStart()
 	{
 		float t = 0f;
 		yield return null;
@@ -89,22 +37,5 @@ public class EffectObjectSmokeType : DHPoolGameObject
 			}
 			yield return null;
 		}
-	}
-
-	protected virtual IEnumerator CheckDestory()
-	{
-		float t2 = 0f;
-		bool isDone = false;
-		yield return null;
-		while (!isDone)
-		{
-			t2 += Time.deltaTime;
-			if (t2 >= _destroyTime)
-			{
-				isDone = true;
-			}
-			yield return null;
-		}
-		DestroySpriteObject(0);
 	}
 }

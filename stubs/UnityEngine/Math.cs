@@ -167,6 +167,8 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random _random = new System.Random();
+		// Starts the sequence again from a seed, so that a run repeats (the tests set it).
+		public static int seed { set { _random = new System.Random(value); } }
 		// The int overload leaves the maximum out, the float one keeps it.
 		public static int Range(int min, int max) { return max <= min ? min : _random.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)_random.NextDouble() * (max - min); }

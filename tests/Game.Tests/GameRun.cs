@@ -17,6 +17,8 @@ public static class GameRun
 		Environment.SetEnvironmentVariable("GAME_SERVER", server != null ? server.Address : "http://127.0.0.1:9/");
 		Environment.SetEnvironmentVariable("GAME_DEVICE_ID", deviceId);
 		Player.Reset();
+		// The same run each time: the game draws with Random.Range, e.g. whether a monkey gets angry on landing.
+		UnityEngine.Random.seed = 1;
 		StringWriter output = new StringWriter();
 		Program.Run(new StringReader(commands), output);
 		return output.ToString();

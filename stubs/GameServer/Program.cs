@@ -19,8 +19,6 @@ using System.Text;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Web;
-using System.Xml;
-using System.Xml.Serialization;
 using UnityEngine;
 
 public static class GameServer
@@ -115,7 +113,7 @@ public static class GameServer
 		}
 	}
 
-	// the balance file from the game's own data makers
+	// the balance file from the game's own data makers, written as the game writes its data
 	private static string MakeBalanceFile()
 	{
 		GameObject balanceObject = new GameObject("GameBalanceData");
@@ -123,14 +121,6 @@ public static class GameServer
 		gameBalanceData.MakeGameBalanceData();
 		gameBalanceData.MakeGameMapData();
 
-		XmlSerializer serializer = new XmlSerializer(typeof(GameBalanceDataManager.GameBalanceDataStruct));
-		XmlWriterSettings settings = new XmlWriterSettings();
-		settings.OmitXmlDeclaration = true;
-
-		StringWriter stringWriter = new StringWriter();
-		using (XmlWriter xmlWriter = XmlWriter.Create(stringWriter, settings)) {
-			serializer.Serialize(xmlWriter, gameBalanceData.GetGameBalanceDataStruct());
-		}
-		return stringWriter.ToString();
+		return DataStreamManager.SerializeData(gameBalanceData.GetGameBalanceDataStruct());
 	}
 }

@@ -200,8 +200,8 @@ public class DataStreamManager : MonoBehaviour
 		}
 	}
 
-	// one line xml
-	private string SerializeData<T>(T data)
+	// one line xml (the server stand-in writes its balance file with it too)
+	public static string SerializeData<T>(T data)
 	{
 		XmlSerializer serializer = new XmlSerializer(typeof(T));
 		XmlWriterSettings settings = new XmlWriterSettings();

@@ -103,8 +103,9 @@ public class PatternObject : MonoBehaviour {
 		_thisTk2dSpriteAnimator = GetComponent<tk2dSpriteAnimator>();
 
 		if(_thisSprite != null) {
-			_spriteSize = new Vector2(_thisSprite.GetUntrimmedBounds().extents.x, _thisSprite.GetUntrimmedBounds().extents.y);
-			_spriteCenter = new Vector2(_thisSprite.GetUntrimmedBounds().center.x, _thisSprite.GetUntrimmedBounds().center.y);
+			Bounds untrimmedBounds = _thisSprite.GetUntrimmedBounds();
+			_spriteSize = new Vector2(untrimmedBounds.extents.x, untrimmedBounds.extents.y);
+			_spriteCenter = new Vector2(untrimmedBounds.center.x, untrimmedBounds.center.y);
 		}
 	}
 

@@ -239,6 +239,21 @@ public class GamePlayTests
 		}
 	}
 
+	[Fact]
+	public void LeavingTheStageProperlyAfterTheAppCameBackKeepsHealthAndBulletsAtTheNextStart()
+	{
+		using (GameServerProcess server = new GameServerProcess()) {
+			string prefs = GameRun.NewPrefsFile();
+			GameRun.Start(ToStage + "pause\nresume\nclick UI/GamePauseUIPanel/MainContainer/SelectStageButton\nwait 1\nquit\n", server, prefs);
+			string health = Saved(server, "<CharacterHealthGauge>([\\d.]+)<");
+			// The app went to the background a while before the exit: the pause data's time is older than the exit's.
+			File.WriteAllText(prefs, Regex.Replace(File.ReadAllText(prefs), "<GameCorrectDoneSyncTime>\\d+<", "<GameCorrectDoneSyncTime>1<"));
+			GameRun.Start(GameRun.ToMapSelect, server, prefs);
+			Assert.Equal(health, Saved(server, "<CharacterHealthGauge>([\\d.]+)<"));
+			Assert.Equal("10", SavedItem(server, 5001));
+		}
+	}
+
 	// The rules the stage rests on.
 
 	[Fact]

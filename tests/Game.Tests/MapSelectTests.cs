@@ -112,11 +112,16 @@ public class MapSelectTests
 	}
 
 	[Fact]
-	public void EscapeOnTheMapOpensTheExitDialog()
+	public void EscapeClosesTheItemInfoThenTheStageInfoThenOnTheMapOpensTheExitDialog()
 	{
-		string output = Map("key Escape\nshow UI/ExitUIPanel\nclick UI/ExitUIPanel/OK\n");
-		Assert.Contains("Do you want to exit?", output);
-		Assert.Contains("Application.Quit()", output);
+		string[] shows = Map(Ready + "key Escape\nwait 1\nshow UI/StageInfoUIPanel\nkey Escape\nwait 1\nshow UI/StageInfoUIPanel\nshow UI/ExitUIPanel\n"
+			+ "key Escape\nshow UI/ExitUIPanel\nclick UI/ExitUIPanel/OK\n").Split("> show");
+		Assert.DoesNotContain("ItemInfoPopUpContainer", shows[1]);
+		Assert.Contains("StageInfoPopUpContainer", shows[1]);
+		Assert.DoesNotContain("PopUpContainer", shows[2]);
+		Assert.DoesNotContain("Do you want to exit?", shows[3]);
+		Assert.Contains("Do you want to exit?", shows[4]);
+		Assert.Contains("Application.Quit()", shows[4]);
 	}
 
 	[Fact]

@@ -73,14 +73,17 @@ public class StageObjectTests : IClassFixture<StageObjectTests.Server>
 	static T Find<T>(string path) where T : Component { return GameObject.Find(path).GetComponent<T>(); }
 
 	[Fact]
-	public void AMonkeyFallsUnderThreeBlowsAndScoresItsPoints()
+	public void AMonkeyFallsUnderThreeBlowsAndScoresItsPointsAndASpiderComesDownAgainAfterItsClimb()
 	{
-		string[] shows = Play(Layout + Pen + "Forest0010001/Monkey pos=(-0.95,-0.45,0) prefab=StageObjects/StagePatternObjectEnemyMoveMonkey1\n",
+		string[] shows = Play(Layout + Pen + "Forest0010001/Monkey pos=(-0.95,-0.45,0) prefab=StageObjects/StagePatternObjectEnemyMoveMonkey1\n"
+			+ "Forest0010001/Spider pos=(1.0,0.2,0) prefab=StageObjects/StagePatternObjectEnemyElevatorSpider1 | StagePatternObjectEnemyElevatorSpider1 _destinationPositionMultiple=9\n",
 			"show GameStageSet\n" + Blows + "show GameStageSet\nshow UI/GamePlayUIPanel/Score\nwait 1\nshow GameStageSet\n");
 		Assert.Contains("clip=Monkey1_move", shows[1]);
+		Assert.Contains("Spider at=(1.0, 0.0, 0.0) clip=Spider1_move", shows[1]);
 		Assert.Contains("clip=Monkey1_dead", shows[2]);
 		Assert.Contains("label=\"100\"", shows[3]);
 		Assert.DoesNotContain("Monkey at=", shows[4]);
+		Assert.Contains("Spider at=(1.0, -0.4, 0.0) clip=Spider1_idle", shows[4]);
 	}
 
 	[Fact]

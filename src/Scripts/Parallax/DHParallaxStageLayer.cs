@@ -144,8 +144,8 @@ public class DHParallaxStageLayer : MonoBehaviour
                 DHParallaxLayer parallaxLayer = parallaxLayerObject.GetComponent<DHParallaxLayer>();
                 parallaxLayer.ThisTransform.parent = this.ThisTransform;
 
-                //The create mode of the background data is not implemented: every layer moves horizontally.
-                parallaxLayer.CreateLayer(DHParallaxLayer.CurrentLayerMoveMode.HORIZONTAL, parallaxBackgroundData.MoveSpeedRatio, parallaxBackgroundData.ParallaxBackground);
+                DHParallaxLayer.CurrentLayerMoveMode layerMoveMode = (parallaxBackgroundData.CreateMode == 1) ? DHParallaxLayer.CurrentLayerMoveMode.HORIZONTAL : DHParallaxLayer.CurrentLayerMoveMode.VERTICAL;
+                parallaxLayer.CreateLayer(layerMoveMode, parallaxBackgroundData.MoveSpeedRatio, parallaxBackgroundData.ParallaxBackground);
                 this._parallaxLayerList.Add(parallaxLayer);
             }
         }

@@ -137,7 +137,7 @@ public class DataStreamManager : MonoBehaviour
 
 				// game left abnormally (paused in a stage and never came back) : its pause data goes over the server data
 				string serializePauseUserData = PlayerPrefs.GetString("data3");
-				if (serializePauseUserData != null && !serializePauseUserData.Trim().Equals(string.Empty)) {
+				if (Managers.UserData.IsGameCorrectDone == false && serializePauseUserData != null && !serializePauseUserData.Trim().Equals(string.Empty)) {
 					UserDataManager.PauseUserDataStruct pauseUserDataStruct = DeserializeData<UserDataManager.PauseUserDataStruct>(serializePauseUserData);
 					Managers.UserData.SetPauseUserDataStruct(pauseUserDataStruct);
 				}

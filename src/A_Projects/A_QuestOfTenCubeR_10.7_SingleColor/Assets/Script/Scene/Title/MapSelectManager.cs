@@ -305,7 +305,16 @@ public class MapSelectManager : MonoBehaviour
     void Update()
     {
         if (Application.platform == RuntimePlatform.Android && Input.GetKeyUp(KeyCode.Escape) && _isAbleExit == true) {
-            _exitUIPanel.AppearExitUIPanel();
+            //back: the open popup closes first
+            if (_itemInfoPopUpContainer.gameObject.activeSelf == true) {
+                _itemInfoPopUpContainer.OnClickStageInfoPopUpContainerCloseButton();
+            }
+            else if (_stageInfoPopUpContainer.gameObject.activeSelf == true) {
+                _stageInfoPopUpContainer.OnClickStageInfoPopUpContainerCloseButton();
+            }
+            else {
+                _exitUIPanel.AppearExitUIPanel();
+            }
         }
     }
 

@@ -60,9 +60,6 @@ public class EventDelegate
 		mCallback = (Callback)Delegate.CreateDelegate(typeof(Callback), target, methodName);
 	}
 
-	public MonoBehaviour target { get { return mTarget; } }
-	public string methodName { get { return mMethodName; } }
-
 	public void Execute ()
 	{
 		// A bound callback does nothing once its component has been destroyed.
@@ -104,19 +101,11 @@ public class UIWidget : MonoBehaviour
 
 	// Without atlases or fonts there are no native pixel sizes to snap to.
 	public virtual void MakePixelPerfect () { }
-
-	/// <summary>
-	/// The widget's rectangle around its own centre, in its local space.
-	/// </summary>
-	public virtual Bounds CalculateBounds ()
-	{
-		return new Bounds(Vector3.zero, new Vector3(width, height, 0f));
-	}
 }
 
 public class UILabel : UIWidget
 {
-	public enum Effect { None, Shadow, Outline, Outline8 }
+	public enum Effect { None, Outline }
 
 	public string text = "";
 	public int fontSize = 16;
@@ -127,7 +116,7 @@ public class UILabel : UIWidget
 	/// The printed text's size: each visible character half the font size wide, each line the font size high.
 	/// NGUI colour codes such as [ff0000] and [-] take no room.
 	/// </summary>
-	public override Bounds CalculateBounds ()
+	public Bounds CalculateBounds ()
 	{
 		string[] lines = StripColorCodes(text).Split('\n');
 		int longest = 0;

@@ -11,15 +11,13 @@ namespace OnePF
 	public enum OptionsVerifyMode
 	{
 		VERIFY_EVERYTHING = 0,
-		VERIFY_SKIP = 1,
-		VERIFY_ONLY_KNOWN = 2
+		VERIFY_SKIP = 1
 	}
 
 	public enum SearchStrategy
 	{
 		INSTALLER = 0,
-		BEST_FIT = 1,
-		INSTALLER_THEN_BEST_FIT = 2
+		BEST_FIT = 1
 	}
 
 	public class Options

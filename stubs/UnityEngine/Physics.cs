@@ -50,7 +50,6 @@ namespace UnityEngine
 		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
 		public Collider collider { get; internal set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public static class Physics
@@ -123,7 +122,7 @@ namespace UnityEngine
 				Bounds ba = a.bounds;
 				foreach (Collider b in live) {
 					if (a == b || (!a.isTrigger && !b.isTrigger)) continue;
-					if (b.AttachedRigidbody != null && b.GetInstanceOrder() < a.GetInstanceOrder()) continue;
+					if (b.AttachedRigidbody != null && _colliders.IndexOf(b) < _colliders.IndexOf(a)) continue;
 					if (a.AttachedRigidbody == b.AttachedRigidbody) continue;
 					if (ba.Intersects(b.bounds)) now.Add(new KeyValuePair<Collider, Collider>(a, b));
 				}
@@ -150,8 +149,6 @@ namespace UnityEngine
 				if (mb != null && !mb._destroyed && mb.enabled && Player.HasMethod(mb, message, 1)) Player.Invoke(mb, message, other, true);
 			}
 		}
-
-		static int GetInstanceOrder(this Collider c) { return _colliders.IndexOf(c); }
 	}
 
 	public class Renderer : Component
@@ -162,9 +159,7 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		public float depth;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 		public static Camera main
 		{

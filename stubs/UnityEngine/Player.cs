@@ -16,7 +16,6 @@ namespace UnityEngine
 		static readonly List<GameObject> _objects = new List<GameObject>();
 		static readonly List<MonoBehaviour> _behaviours = new List<MonoBehaviour>();
 		static readonly List<Coroutine> _coroutines = new List<Coroutine>();
-		static readonly List<Object> _destroyQueue = new List<Object>();
 		static readonly Dictionary<string, MethodInfo> _methods = new Dictionary<string, MethodInfo>();
 		static int _loading;
 		static string _pendingScene;
@@ -257,7 +256,6 @@ namespace UnityEngine
 			TickCoroutines();
 			foreach (MonoBehaviour mb in behaviours)
 				if (mb._started && Running(mb)) Invoke(mb, "LateUpdate", null, false);
-			FlushDestroyed();
 			if (_pendingScene != null) {
 				string scene = _pendingScene;
 				_pendingScene = null;
@@ -269,44 +267,20 @@ namespace UnityEngine
 
 		#endregion
 
-		#region Destroy and clone
+		#region Unload and clone
 
-		internal static void Destroy(Object obj)
+		static void DestroyNow(GameObject go)
 		{
-			if (!ReferenceEquals(obj, null) && !obj._destroyed && !_destroyQueue.Contains(obj)) _destroyQueue.Add(obj);
-		}
-
-		static void FlushDestroyed()
-		{
-			while (_destroyQueue.Count > 0) {
-				Object obj = _destroyQueue[0];
-				_destroyQueue.RemoveAt(0);
-				DestroyNow(obj);
-			}
-		}
-
-		static void DestroyNow(Object obj)
-		{
-			if (obj._destroyed) return;
-			GameObject go = obj as GameObject;
-			if (go != null) {
-				if (go.activeInHierarchy) HierarchyActiveChanged(go, false);
-				go.transform.SetParentRaw(null);
-				Walk(go.transform, g => {
-					foreach (Component c in g._components) {
-						if (c is MonoBehaviour && ((MonoBehaviour)c)._awoken) Invoke((MonoBehaviour)c, "OnDestroy", null, false);
-						c._destroyed = true;
-					}
-					g._destroyed = true;
-				});
-				_objects.RemoveAll(o => o._destroyed);
-				return;
-			}
-			Component comp = (Component)obj;
-			MonoBehaviour mb = comp as MonoBehaviour;
-			if (mb != null && comp.gameObject.activeInHierarchy) Deactivate(mb);
-			comp._destroyed = true;
-			comp.gameObject._components.Remove(comp);
+			if (go.activeInHierarchy) HierarchyActiveChanged(go, false);
+			go.transform.SetParentRaw(null);
+			Walk(go.transform, g => {
+				foreach (Component c in g._components) {
+					if (c is MonoBehaviour && ((MonoBehaviour)c)._awoken) Invoke((MonoBehaviour)c, "OnDestroy", null, false);
+					c._destroyed = true;
+				}
+				g._destroyed = true;
+			});
+			_objects.RemoveAll(o => o._destroyed);
 		}
 
 		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
@@ -433,7 +407,6 @@ namespace UnityEngine
 			}
 			foreach (GameObject go in RootObjects())
 				if (!go._dontDestroy) DestroyNow(go);
-			_destroyQueue.Clear();
 			_loading++;
 			List<GameObject> created;
 			try {
@@ -474,7 +447,6 @@ namespace UnityEngine
 			_objects.Clear();
 			_behaviours.Clear();
 			_coroutines.Clear();
-			_destroyQueue.Clear();
 			_pendingScene = null;
 			QuitRequested = false;
 			FrameCount = 0;

@@ -41,11 +41,10 @@ namespace UnityEngine
 		internal static void Reset() { deltaTime = unscaledDeltaTime = time = unscaledTime = 0f; timeScale = 1f; }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { Escape = 27, A = 97, D = 100, W = 119, X = 120 }
+	public enum TouchPhase { Began, Ended, Canceled }
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
@@ -82,8 +81,8 @@ namespace UnityEngine
 		public static int height = 720;
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
-	public enum SystemLanguage { Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown }
+	public enum RuntimePlatform { Android }
+	public enum SystemLanguage { English, Korean, ChineseSimplified }
 
 	public static class Application
 	{
@@ -200,12 +199,11 @@ namespace UnityEngine
 		internal static void Reset() { _prefabs.Clear(); }
 	}
 
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		// Stand-in for the game's Android activity (its Java side is a device part).
 		GameObject _asker;
 		public AndroidJavaObject() { }
-		public AndroidJavaObject(string className, params object[] args) { }
 		public FieldType GetStatic<FieldType>(string fieldName)
 		{
 			AndroidJavaObject activity = new AndroidJavaObject();
@@ -221,8 +219,6 @@ namespace UnityEngine
 				AndroidReplies.Add(() => { if (asker != null) asker.SendMessage("getClientTimeCallBack", crc); });
 			}
 		}
-		public void Dispose() { }
-
 		internal static readonly List<Action> AndroidReplies = new List<Action>();
 
 		// The CRC-32 of the built game assembly, as the activity reports it.
@@ -249,7 +245,7 @@ namespace UnityEngine
 		internal HttpContent Content { get { return new FormUrlEncodedContent(_fields); } }
 	}
 
-	public sealed class WWW : YieldInstruction, IDisposable
+	public sealed class WWW : YieldInstruction
 	{
 		static readonly HttpClient _client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task _task;
@@ -277,9 +273,7 @@ namespace UnityEngine
 				bytes = new byte[0];
 			}
 		}
-		public bool isDone { get { return _task.IsCompleted; } }
 		// The player waits for a request within one frame, so game time does not run ahead of it.
 		internal void Wait() { _task.Wait(); }
-		public void Dispose() { }
 	}
 }

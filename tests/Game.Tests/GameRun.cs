@@ -14,7 +14,7 @@ public static class GameRun
 	public static string Start(string commands, GameServerProcess server = null, string prefsFile = null, string deviceId = "test-device")
 	{
 		Environment.SetEnvironmentVariable("GAME_PREFS", prefsFile ?? NewPrefsFile());
-		Environment.SetEnvironmentVariable("GAME_SERVER", server != null ? server.Address : "http://127.0.0.1:9/");
+		Environment.SetEnvironmentVariable("GAME_SERVER", server != null ? server.Address : "http://127.0.0.1:" + FreePort() + "/");
 		Environment.SetEnvironmentVariable("GAME_DEVICE_ID", deviceId);
 		Player.Reset();
 		// The same run each time: the game draws with Random.Range, e.g. whether a monkey gets angry on landing.
@@ -22,6 +22,16 @@ public static class GameRun
 		StringWriter output = new StringWriter();
 		Program.Run(new StringReader(commands), output);
 		return output.ToString();
+	}
+
+	// A port that nothing listens on.
+	public static int FreePort()
+	{
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		return port;
 	}
 
 	public static string NewPrefsFile() { return Path.Combine(Path.GetTempPath(), "shaman-test-" + Guid.NewGuid() + ".txt"); }
@@ -39,10 +49,7 @@ public sealed class GameServerProcess : IDisposable
 
 	public GameServerProcess(string gameAssembly = null, string version = null)
 	{
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
+		int port = GameRun.FreePort();
 		Address = "http://127.0.0.1:" + port + "/";
 		DataFolder = Path.Combine(Path.GetTempPath(), "shaman-server-" + Guid.NewGuid());
 		string folder = Path.GetDirectoryName(typeof(GameServerProcess).Assembly.Location);

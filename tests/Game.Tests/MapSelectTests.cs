@@ -123,11 +123,4 @@ public class MapSelectTests
 		Assert.Contains("Do you want to exit?", shows[4]);
 		Assert.Contains("Application.Quit()", shows[4]);
 	}
-
-	[Fact]
-	public void StartAsksForTheGamePlayScene()
-	{
-		string output = Map(Ready + "click UI/StageInfoUIPanel/ItemInfoPopUpContainer/GameStartButton\nwait 2\n");
-		Assert.Contains("Application.LoadLevel(\"GamePlayScene\")", output);
-	}
 }

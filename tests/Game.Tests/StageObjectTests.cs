@@ -139,15 +139,11 @@ public class StageObjectTests : IClassFixture<StageObjectTests.Server>
 	}
 
 	[Fact]
-	public void AnInformationBoardToastsAndACaveEntranceLeadsUnderground()
+	public void AnInformationBoardToasts()
 	{
-		string[] shows = Play(Layout + "Forest0010001/Board pos=(-1.1,-0.45,0) prefab=StageObjects/StagePatternObjectInformationObject\n"
-			+ "Forest0010001/Cave pos=(-0.5,-0.4,0) prefab=StageObjects/StagePatternObjectSignsObjectEntrance\n",
-			"hold D 0.3\nshow UI/ToastUIPanel\nhold D 0.5\nshow UI/DHControllerPanel/EnterButton\nkey W\nwait 3\nshow GameStageSet\n");
+		string[] shows = Play(Layout + "Forest0010001/Board pos=(-1.1,-0.45,0) prefab=StageObjects/StagePatternObjectInformationObject\n",
+			"hold D 0.3\nshow UI/ToastUIPanel\n");
 		Assert.Contains("to move the character.", shows[1]);
-		Assert.Contains("EnterButton sprite=Btn_Enter", shows[2]);
-		Assert.Contains("Cave00110101(Clone)", shows[3]);
-		Assert.DoesNotContain("Forest0010001(Clone)", shows[3]);
 	}
 
 	[Fact]

@@ -80,6 +80,18 @@ public class TitleBootTests
 	}
 
 	[Fact]
+	public void UserDataSavedForAnotherDeviceShowsDataErrorAndOKQuits()
+	{
+		using (GameServerProcess server = new GameServerProcess()) {
+			GameRun.Start("wait 6\n", server, null, "first-device");
+			File.Copy(Path.Combine(server.DataFolder, "first-device.xml"), Path.Combine(server.DataFolder, "second-device.xml"));
+			string output = GameRun.Start("wait 6\nshow UI/AlertUIPanel/Message\nclick UI/AlertUIPanel/OK\n", server, null, "second-device");
+			Assert.Contains("There is a problem with the data.", output);
+			Assert.Contains("Application.Quit()", output);
+		}
+	}
+
+	[Fact]
 	public void EscapeOnTheTitleOpensTheExitDialogCancelClosesItOKQuits()
 	{
 		using (GameServerProcess server = new GameServerProcess()) {

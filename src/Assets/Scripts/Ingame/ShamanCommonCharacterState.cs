@@ -18,15 +18,11 @@ public partial class ShamanCommonCharacter : MonoBehaviour {
 	#region Enum
 
 	[HideInInspector] public enum CharacterType : int {
-		NoneMode = 0,
 		ShamanCharacter1 = 1,
-		ShamanCharacter2 = 2,
-		ShamanCharacter3 = 3,
-		ShamanCharacter4 = 4
+		ShamanCharacter2 = 2
 	}
 
 	[HideInInspector] public enum CharacterDirectionType : int {
-		None = 0,
 		Right = 1,
 		Left = 2
 	}

@@ -35,7 +35,7 @@ public class DataStreamManager : MonoBehaviour
 
 	#region Member Variables
 
-	private string _serverAddress = "http://127.0.0.1:7801/";
+	private string _serverAddress;
 
 	// balance file location of the day, given by the con data
 	private string _urlBalanceData;

@@ -274,7 +274,7 @@ public class StagePatternObjectPlatformMove : StagePatternObjectPlatform
 			else
 			{
 				endPosition = new Vector3(this._startPosition, this.ThisTransform.position.y, this.ThisTransform.position.z);
-				_currentMoveSpeed = Mathf.Abs(this._startPosition - this._endPosition) / Mathf.Abs(currentPosition.x - endPosition.x) * this._ratioMoveSpeed;
+				_currentMoveSpeed = (currentPosition.x == endPosition.x) ? 0f : Mathf.Abs(this._startPosition - this._endPosition) / Mathf.Abs(currentPosition.x - endPosition.x) * this._ratioMoveSpeed;
 				this.RiderMoveSpeed = -_currentMoveSpeed;
 			}
 		}
@@ -328,7 +328,7 @@ public class StagePatternObjectPlatformMove : StagePatternObjectPlatform
 						waitT = 0f;
 						if (this._platformMoveType == StagePatternObjectPlatformMove.PlatformMoveType.Move_Horizontal_Once_AfterClash)
 						{
-							if (this.ThisTransform.position.x == this._startPosition)
+							if (this._isMoveUpOrRight)
 							{
 								this._stateMachine = StagePatternObjectPlatformMove.StateMachine.Detect;
 							}
@@ -351,7 +351,7 @@ public class StagePatternObjectPlatformMove : StagePatternObjectPlatform
 						waitT = 0f;
 						if (this._platformMoveType == StagePatternObjectPlatformMove.PlatformMoveType.Move_Vertical_Once_AfterClash)
 						{
-							if (this.ThisTransform.position.y == this._startPosition)
+							if (this._isMoveUpOrRight)
 							{
 								this._stateMachine = StagePatternObjectPlatformMove.StateMachine.Detect;
 							}

@@ -371,7 +371,7 @@ public class StagePatternObjectEnemyBossMonkey1 : StagePatternObjectEnemyBoss {
 					_thisTransform.position.y + SpriteCenter.y - SpriteSize.y * 0.5f, 
 					_thisTransform.position.z), Vector3.right, SpriteSize.x * 0.6f);
 		}
-		for (int i = 0; i < hitInfos.Length; i++) {
+		for (int i = 0; (i < hitInfos.Length) && (clashFlag == false); i++) {
 			RaycastHit hitInfo = hitInfos[i];
 			Collider col = hitInfo.collider;
 			if ((col.CompareTag ("GROUND")) || 

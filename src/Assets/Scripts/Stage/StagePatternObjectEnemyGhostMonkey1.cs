@@ -260,7 +260,7 @@ public class StagePatternObjectEnemyGhostMonkey1 : StagePatternObjectEnemyGhost
         }
 
 
-        for (int i = 0; i < hitInfoList.Length; ++i)
+        for (int i = 0; (i < hitInfoList.Length) && (isCollision == false); ++i)
         {
             RaycastHit hitInfo = hitInfoList[i];
 

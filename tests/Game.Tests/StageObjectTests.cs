@@ -87,6 +87,16 @@ public class StageObjectTests : IClassFixture<StageObjectTests.Server>
 	}
 
 	[Fact]
+	public void AMonkeyTurnsAtAStopOfTwoCollidersItsRayHitsAtOnce()
+	{
+		string stops = Pen.Replace("(-1.1", "(0.2").Replace("(-0.8", "(0.5");
+		string[] shows = Play(Layout + stops + stops.Replace("Stop", "SecondStop")
+			+ "Forest0010001/Monkey pos=(0.35,-0.45,0) prefab=StageObjects/StagePatternObjectEnemyMoveMonkey1\n",
+			"wait 3\nshow GameStageSet\n");
+		Assert.InRange(At(shows[1], "Monkey").x, 0.2f, 0.5f);
+	}
+
+	[Fact]
 	public void AStoneHurtsAndAPitOfWaterEndsTheRun()
 	{
 		string[] shows = Play("Forest0010001 | StagePatternObjectSet\n"

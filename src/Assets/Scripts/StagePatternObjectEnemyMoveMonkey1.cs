@@ -274,7 +274,7 @@ public class StagePatternObjectEnemyMoveMonkey1 : StagePatternObjectEnemyMove
 		{
 			raycastHitArray = Physics.RaycastAll(new Vector3(this._thisTransform.position.x - this.SpriteCenter.x, this._thisTransform.position.y + this.SpriteCenter.y - this.SpriteSize.y * 0.5f, this._thisTransform.position.z), Vector3.right, this.SpriteSize.x * 0.6f);
 		}
-		for (int index = 0; index < raycastHitArray.Length; index++)
+		for (int index = 0; index < raycastHitArray.Length && !isCollision; index++)
 		{
 			RaycastHit temp			= raycastHitArray[index];
 			Collider temp_Collider	= temp.collider;

@@ -620,7 +620,7 @@ public class StagePatternObjectEnemyThrowMonkey1 : StagePatternObjectEnemyThrow
 				                     Vector3.right, SpriteSize.x * 0.6f);
 		}
 		
-		for (int i = 0; i < hits.Length; i++)
+		for (int i = 0; i < hits.Length && isExistClashObject == false; i++)
 		{
 			RaycastHit hit = hits[i];
 			

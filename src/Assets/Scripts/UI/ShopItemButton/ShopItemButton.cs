@@ -245,7 +245,11 @@ public class ShopItemButton : MonoBehaviour
 	{
 		int itemCount = 0;
 
-		if(_itemType == ItemType.Heal)
+		if(Managers.UserData == null)
+		{
+			itemCount = 0;
+		}
+		else if(_itemType == ItemType.Heal)
 		{
 			itemCount = Managers.UserData.GetGameItemCount(8801);
 

@@ -734,6 +734,12 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 		else 
 		if (_gameEntryMotionType == 2)
 		{
+			yield return null;
+			
+			while (_characterState == CharacterState.Ready)
+			{
+				yield return null;
+			}
 			
 		}
 		else 

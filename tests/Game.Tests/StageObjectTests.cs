@@ -97,6 +97,13 @@ public class StageObjectTests : IClassFixture<StageObjectTests.Server>
 	}
 
 	[Fact]
+	public void AStartPointOfEntryMotionTwoKeepsTheShamanReady()
+	{
+		string[] shows = Play(Layout.Replace("_startOrEnd=1", "_startOrEnd=1 _stageMapEntryMotionType=2"), "wait 1\nshow " + Shaman + "\n");
+		Assert.Contains(Shaman + " at=", shows[1]);
+	}
+
+	[Fact]
 	public void AStoneHurtsAndAPitOfWaterEndsTheRun()
 	{
 		string[] shows = Play("Forest0010001 | StagePatternObjectSet\n"

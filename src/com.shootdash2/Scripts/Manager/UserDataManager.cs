@@ -2099,6 +2099,7 @@ public class UserDataManager : MonoBehaviour {
 		ri.UserClearBestTime = 0.0f;
 		
 		stagePlayInfo.UserRecordInfo = ri;
+		SetStagePlayInfo(stagePlayInfo);
 	}
 
 	/// <summary>

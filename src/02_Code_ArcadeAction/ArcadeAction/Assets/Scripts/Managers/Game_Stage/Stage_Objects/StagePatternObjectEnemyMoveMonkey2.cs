@@ -292,7 +292,7 @@ public class StagePatternObjectEnemyMoveMonkey2 : StagePatternObjectEnemyMove {
 				_thisTransform.position.y + SpriteCenter.y - (SpriteSize.y * 0.5f), 
 				_thisTransform.position.z), Vector3.right, SpriteSize.x * 0.6f);
 		}
-		for (int i = 0; i < rays.Length; i++) {
+		for (int i = 0; i < rays.Length && !isClash; i++) {
 			RaycastHit hit = rays[i];
 			Collider col = hit.collider;
 			// 뛰어가지 않을 타일일 경우

@@ -604,7 +604,7 @@ public class StagePatternObjectEnemyThrowMonkey2 : StagePatternObjectEnemyThrow
                                              SpriteSize.x * 0.6f);
         }
 
-        for(int i = 0 ; i < rayCastHits.Length ; i++)
+        for(int i = 0 ; i < rayCastHits.Length && raycastAnyContect == false ; i++)
         {
             RaycastHit eachRayCastHit = rayCastHits[i];
             Collider eachCollider = eachRayCastHit.collider;

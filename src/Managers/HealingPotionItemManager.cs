@@ -173,7 +173,7 @@ public class HealingPotionItemManager : MonoBehaviour {
 	private void OnApplicationPause(bool pause){
 		
 		if(!pause){
-			if(Application.loadedLevel == (int)Constant.TitlePage || Application.loadedLevel == (int)Constant.MapSelectPage){
+			if(Application.loadedLevel == Constant.TitlePage || Application.loadedLevel == Constant.MapSelectPage){
 				
 				RechargeInitHealingPotionItemAfterTimeSync();				
 			}

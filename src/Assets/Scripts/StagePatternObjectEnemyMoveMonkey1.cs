@@ -28,7 +28,7 @@ public class StagePatternObjectEnemyMoveMonkey1 : StagePatternObjectEnemyMove
 				this.ObjectMoveSpeed = enemyMoveData.ObjectMoveSpeed;
 				this.EnemyAngryProbability = enemyMoveData.EnemyAngryProbability;
 				this.ObjectScore = enemyMoveData.ObjectScore;
-				this._healthGaugeObject.InitHealthGaugeObject((float)this.ObjectHealth, (float)this.ObjectHealth);
+				this._healthGaugeObject.InitHealthGaugeObject(this.ObjectHealth, this.ObjectHealth);
 			}
 			this._isAlreadyWorking = false;
 			base.ThisTransform.position = this._baseTransformPosition;

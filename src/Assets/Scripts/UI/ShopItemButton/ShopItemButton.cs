@@ -232,12 +232,12 @@ public class ShopItemButton : MonoBehaviour
 		if(IsSelectItem)
 		{
 			NGUITools.SetActive(_lightEffectSprite.gameObject, true);
-			_itemIconSprite.SetDimensions((int)80, (int)80);
+			_itemIconSprite.SetDimensions(80, 80);
 		}
 		else
 		{
 			NGUITools.SetActive(_lightEffectSprite.gameObject, false);
-			_itemIconSprite.SetDimensions((int)70, (int)70);
+			_itemIconSprite.SetDimensions(70, 70);
 		}
 	}
 	
@@ -281,7 +281,7 @@ public class ShopItemButton : MonoBehaviour
 		}
 		
 		float w = _itemCountBadgeLabel.CalculateBounds().size.x + 29f;
-		_itemCountBadgeSprite.SetDimensions((int)w, (int)33);
+		_itemCountBadgeSprite.SetDimensions((int)w, 33);
 	}
 	
 	public void SelectShopItemButton()

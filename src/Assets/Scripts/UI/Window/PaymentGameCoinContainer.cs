@@ -30,7 +30,7 @@ public class PaymentGameCoinContainer : MonoBehaviour
 		
 	//=======================================
 	
-	private int								_popUpState = (int)0;
+	private int								_popUpState = 0;
 
 	//=======================================
 	
@@ -72,12 +72,12 @@ public class PaymentGameCoinContainer : MonoBehaviour
 		_paymentGameCoinItemButton5.InitPaymentGameCoinItemButton();
 
 		NGUITools.SetActive(gameObject, false);
-		_popUpState = (int)0;
+		_popUpState = 0;
 	}
 	
 	public void SetPaymentGameCoinContainer()
 	{
-		_popUpState = (int)0;
+		_popUpState = 0;
 
 		// 초기화
 		_paymentGameCoinItemButton1.SetPaymentGameCoinItemButton();
@@ -95,7 +95,7 @@ public class PaymentGameCoinContainer : MonoBehaviour
 
 		if(_paymentGameCoinContainerTweenScale!=null)
 		{
-			_popUpState = (int)1;
+			_popUpState = 1;
 			_paymentGameCoinContainerTweenScale.duration = 0.2f;
 			_paymentGameCoinContainerTweenScale.Play(true);
 			
@@ -112,11 +112,11 @@ public class PaymentGameCoinContainer : MonoBehaviour
 		{
 			if(popDownType == 1)
 			{
-				_popUpState = (int)2;
+				_popUpState = 2;
 			}
 			else if(popDownType == 2)
 			{
-				_popUpState = (int)3;	// 강제 종료시
+				_popUpState = 3;	// 강제 종료시
 			}
 				
 			_paymentGameCoinContainerTweenScale.duration = 0.2f;
@@ -131,11 +131,11 @@ public class PaymentGameCoinContainer : MonoBehaviour
 	
 	public void PaymentGameCoinContainerTweenScaleDone()
 	{
-		if(_popUpState == (int)1)
+		if(_popUpState == 1)
 		{
 			// 팝업 상태
 		}
-		else if(_popUpState == (int)2)
+		else if(_popUpState == 2)
 		{
 			// 팝업닫힘 상태
 			NGUITools.SetActive(gameObject, false);
@@ -146,7 +146,7 @@ public class PaymentGameCoinContainer : MonoBehaviour
 				_paymentGameCoinContainerDelegate(this, 201);
 			}
 		}
-		else if(_popUpState == (int)3)
+		else if(_popUpState == 3)
 		{
 			// 팝업닫힘 상태
 			NGUITools.SetActive(gameObject, false);
@@ -165,7 +165,7 @@ public class PaymentGameCoinContainer : MonoBehaviour
 
 		if(_paymentGameCoinContainerTweenScale!=null)
 		{
-			_popUpState = (int)0;
+			_popUpState = 0;
 			_paymentGameCoinContainerTweenScale.duration = 0.0f;
 			_paymentGameCoinContainerTweenScale.Play(true);
 		}
@@ -175,7 +175,7 @@ public class PaymentGameCoinContainer : MonoBehaviour
 	{
 		if(_paymentGameCoinContainerTweenScale!=null)
 		{
-			_popUpState = (int)0;
+			_popUpState = 0;
 			_paymentGameCoinContainerTweenScale.duration = 0.0f;
 			_paymentGameCoinContainerTweenScale.Play(false);
 		}
@@ -187,6 +187,6 @@ public class PaymentGameCoinContainer : MonoBehaviour
 	// 창닫기 버튼 클릭
 	public void OnClickPaymentGameCoinPopUpCloseButton()
 	{
-		PopDownAnimation((int)1);
+		PopDownAnimation(1);
 	}
 }

@@ -13,7 +13,7 @@ public class PaymentGameCoinItemButton : MonoBehaviour
 		remove { _paymentGameCoinItemButtonDelegate -= value; }
 	}
 
-	public int								_paymentItemType = (int)0;
+	public int								_paymentItemType = 0;
 	
 	public UILabel							_paymentItemBonusLabel = null;
 	public UISprite							_paymentItemIconSprite = null;
@@ -30,10 +30,10 @@ public class PaymentGameCoinItemButton : MonoBehaviour
 		get
 		{
 			if( _itemIndexNumber == null || _itemIndexNumber.Equals( string.Empty ) ) 
-				return (int) 0;
+				return 0;
 			
 			string i = LoadingWindows.Decrypt(_itemIndexNumber, Constant.DefalutAppName);
-			int result = (int) System.Int32.Parse(i);
+			int result = System.Int32.Parse(i);
 			
 			return result;
 		}
@@ -50,10 +50,10 @@ public class PaymentGameCoinItemButton : MonoBehaviour
 		get
 		{
 			if( _paymentItemIndexNumber == null || _paymentItemIndexNumber.Equals( string.Empty ) ) 
-				return (int) 0;
+				return 0;
 			
 			string i = LoadingWindows.Decrypt(_paymentItemIndexNumber, Constant.DefalutAppName);
-			int result = (int) System.Int32.Parse(i);
+			int result = System.Int32.Parse(i);
 			
 			return result;
 		}
@@ -77,7 +77,7 @@ public class PaymentGameCoinItemButton : MonoBehaviour
 	public void SetPaymentGameCoinItemButton()
 	{
 		// 아이템 인덱스 넘버
-		ItemIndexNumber = (int)2;
+		ItemIndexNumber = 2;
 
 		if(Managers.GameBalanceData != null)
 		{
@@ -101,11 +101,11 @@ public class PaymentGameCoinItemButton : MonoBehaviour
 				}
 				
 				// 보너스 타입 체크
-				if(gameItemPurchaseBalance.BonusCountType == (int)1)
+				if(gameItemPurchaseBalance.BonusCountType == 1)
 				{
 					// 숫자 그대로
 				}
-				else if(gameItemPurchaseBalance.BonusCountType == (int)2)
+				else if(gameItemPurchaseBalance.BonusCountType == 2)
 				{
 					// 퍼센트
 					tempString += "%";
@@ -119,27 +119,27 @@ public class PaymentGameCoinItemButton : MonoBehaviour
 			}
 			
 			// 아이템 인덱스 넘버
-			if(PaymentItemIndexNumber == (int)1)
+			if(PaymentItemIndexNumber == 1)
 			{
 				// 아이템 아이콘
 				_paymentItemIconSprite.spriteName = "Img_CoinItem1";
 			}
-			else if(PaymentItemIndexNumber == (int)2)
+			else if(PaymentItemIndexNumber == 2)
 			{
 				// 아이템 아이콘
 				_paymentItemIconSprite.spriteName = "Img_CoinItem2";
 			}
-			else if(PaymentItemIndexNumber == (int)3)
+			else if(PaymentItemIndexNumber == 3)
 			{
 				// 아이템 아이콘
 				_paymentItemIconSprite.spriteName = "Img_CoinItem3";
 			}			
-			else if(PaymentItemIndexNumber == (int)4)
+			else if(PaymentItemIndexNumber == 4)
 			{
 				// 아이템 아이콘
 				_paymentItemIconSprite.spriteName = "Img_CoinItem4";
 			}			
-			else if(PaymentItemIndexNumber == (int)5)
+			else if(PaymentItemIndexNumber == 5)
 			{
 				// 아이템 아이콘
 				_paymentItemIconSprite.spriteName = "Img_CoinItem5";
@@ -165,12 +165,12 @@ public class PaymentGameCoinItemButton : MonoBehaviour
 
 			_paymentItemCountLabel.text = itemCount;
 
-			if(gameItemPurchaseBalance.ValueType == (int)1)
+			if(gameItemPurchaseBalance.ValueType == 1)
 			{
 				// 값 타입을 실버 아이템으로 설정
 				_paymentItemValueTypeIconSprite.spriteName = "Img_GameMoney1";
 			}
-			else if(gameItemPurchaseBalance.ValueType == (int)2)
+			else if(gameItemPurchaseBalance.ValueType == 2)
 			{
 				// 값 타입을 골드 아이템으로 설정
 				_paymentItemValueTypeIconSprite.spriteName = "Img_GameCoin1";

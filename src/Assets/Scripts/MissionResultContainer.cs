@@ -96,8 +96,7 @@ public class MissionResultContainer : MonoBehaviour
 			UserDataManager.StageMissionData stageMissionData = Managers.UserData.GetStageMissionData(stageLevel);
 		
 			if (stageMissionData.IndexNumber != Constant.NoData) {
-				string language = Managers.GameBalanceData.GetMissionMessage(stageMissionData.IndexNumber, Managers.UserData.LanguageCode);
-				this._missionInfoTextLabel.text = language;
+				this._missionInfoTextLabel.text = Managers.GameBalanceData.GetMissionMessage(stageMissionData.IndexNumber, Managers.UserData.LanguageCode);
 				if (stageMissionData.CompensationType == Constant.SOFTCURRENCY) {
 					this._missionInfoResultRewardIconSprite.spriteName = "Img_GameMoney1";
 				} else if (stageMissionData.CompensationType == Constant.HARDCURRENCY) {

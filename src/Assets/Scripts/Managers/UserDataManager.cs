@@ -2386,8 +2386,7 @@ public class UserDataManager : MonoBehaviour {
 		DateTime jan1St1970 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 		int ticks = (int)(DateTime.UtcNow - jan1St1970).TotalSeconds;
 
-		int syncTime = ticks + ServerTimeToLocalTimeGap;
-		return syncTime;
+		return ticks + ServerTimeToLocalTimeGap;
 	}
 
 	public PauseUserDataStruct GetPauseUserDataStruct(){

@@ -102,8 +102,7 @@ public class EnemyWeaponBulletCannonType : DHPoolGameObject
 		{
 			if (coll.CompareTag("MAIN_CHARACTER"))
 			{
-				ShamanCommonCharacter component = coll.GetComponent<ShamanCommonCharacter>();
-				component.CharacterCrashAction(this);
+				coll.GetComponent<ShamanCommonCharacter>().CharacterCrashAction(this);
 				_stateMachine = StateMachine.Crash;
 			}
 			else if (coll.CompareTag("GROUND") || coll.CompareTag("PLATFORM1") || coll.CompareTag("PLATFORM2") || coll.CompareTag("PLATFORM3") || coll.CompareTag("GROUND_MOVE_H") || coll.CompareTag("GROUND_MOVE_V") || coll.CompareTag("PLATFORM_MOVE_H") || coll.CompareTag("PLATFORM_MOVE_V") || coll.CompareTag("PLATFORM_SINKEN") || coll.CompareTag("END_TILE"))
@@ -116,8 +115,8 @@ public class EnemyWeaponBulletCannonType : DHPoolGameObject
 			}
 			else if (coll.CompareTag("BROKEN_OBJECT"))
 			{
-				StagePatternObjectBrokenTrap component2 = coll.GetComponent<StagePatternObjectBrokenTrap>();
-				if (component2.IsBroken)
+				StagePatternObjectBrokenTrap brokenTrap = coll.GetComponent<StagePatternObjectBrokenTrap>();
+				if (brokenTrap.IsBroken)
 				{
 					_stateMachine = StateMachine.Gone;
 				}
@@ -128,8 +127,8 @@ public class EnemyWeaponBulletCannonType : DHPoolGameObject
 			}
 			else if (coll.CompareTag("DAMAGED_OBJECT"))
 			{
-				StagePatternObjectDamagedTrap component3 = coll.GetComponent<StagePatternObjectDamagedTrap>();
-				if (component3._damagedTrapType == StagePatternObjectDamagedTrap.DamagedTrapType.Stone1)
+				StagePatternObjectDamagedTrap damagedTrap = coll.GetComponent<StagePatternObjectDamagedTrap>();
+				if (damagedTrap._damagedTrapType == StagePatternObjectDamagedTrap.DamagedTrapType.Stone1)
 				{
 					_stateMachine = StateMachine.Crash;
 				}

@@ -20,8 +20,8 @@ public class TitleMovieManager : MonoBehaviour
             for (int i = 0; i < _titleCharacters.Length; i++) {
                 TitleCharacter titleCharacter = _titleCharacters[i];
                 if (titleCharacter.IndexNumber == gameCharacter.IndexNumber) {
-                    GameObject gameObject = Instantiate(titleCharacter.gameObject) as GameObject;
-                    _currentTitleCharacter = gameObject.GetComponent<TitleCharacter>();
+                    GameObject characterObject = Instantiate(titleCharacter.gameObject) as GameObject;
+                    _currentTitleCharacter = characterObject.GetComponent<TitleCharacter>();
                     break;
                 }
             }
@@ -31,9 +31,8 @@ public class TitleMovieManager : MonoBehaviour
         _titleEnemyList = new List<TitleEnemy>();
         for (int i = 0; i < _titleEnemies.Length; i++) {
             TitleEnemy titleEnemy = _titleEnemies[i];
-            GameObject gameObject = Instantiate(titleEnemy.gameObject) as GameObject;
-            TitleEnemy tempTitleEnemy = gameObject.GetComponent<TitleEnemy>();
-            _titleEnemyList.Add(tempTitleEnemy);
+            GameObject enemyObject = Instantiate(titleEnemy.gameObject) as GameObject;
+            _titleEnemyList.Add(enemyObject.GetComponent<TitleEnemy>());
         }
     }
 

@@ -234,26 +234,26 @@ public class MapSelectMainUIPanel : MonoBehaviour {
 		if( Managers.UserData != null ) {
 			
 			// Read data.
-			int result = Managers.UserData.GetGameItemCount( 1 );
+			int gameMoneyCount = Managers.UserData.GetGameItemCount( 1 );
 			
-			if( result > 0 ) {
+			if( gameMoneyCount > 0 ) {
 				
-				_gameMoneyDisplayInfoLabel.text = result.ToString( "#,#" );
+				_gameMoneyDisplayInfoLabel.text = gameMoneyCount.ToString( "#,#" );
 				
 			} else {
 				
-				_gameMoneyDisplayInfoLabel.text = result.ToString();
+				_gameMoneyDisplayInfoLabel.text = gameMoneyCount.ToString();
 			}
 
-			int result1 = Managers.UserData.GetGameItemCount( 2 );
+			int gameCoinCount = Managers.UserData.GetGameItemCount( 2 );
 
-			if( result1 > 0 ) {
+			if( gameCoinCount > 0 ) {
 				
-				_gameCoinDisplayInfoLabel.text = result1.ToString( "#,#" );
+				_gameCoinDisplayInfoLabel.text = gameCoinCount.ToString( "#,#" );
 				
 			} else {
 				
-				_gameCoinDisplayInfoLabel.text = result1.ToString();
+				_gameCoinDisplayInfoLabel.text = gameCoinCount.ToString();
 			}
 		}
 	}
@@ -263,18 +263,18 @@ public class MapSelectMainUIPanel : MonoBehaviour {
 		if( Managers.UserData != null ) {
 			
 			// Read data.
-			int result = Managers.UserData.GetGameItemCount( 8801 );
+			int healingPotionItemCount = Managers.UserData.GetGameItemCount( 8801 );
 			
-			if( result == 0 ) {
+			if( healingPotionItemCount == 0 ) {
 				
-				_healingPotionItemDisplayInfoLabel.text = result.ToString();
+				_healingPotionItemDisplayInfoLabel.text = healingPotionItemCount.ToString();
 				
 			} else {
 				
-				_healingPotionItemDisplayInfoLabel.text = result.ToString( "#,#" );
+				_healingPotionItemDisplayInfoLabel.text = healingPotionItemCount.ToString( "#,#" );
 			}
 			
-			if( result >= Managers.GameBalanceData.HealingPotionItemMaxCount ) {
+			if( healingPotionItemCount >= Managers.GameBalanceData.HealingPotionItemMaxCount ) {
 				
 				_rechargeTimeDisplayInfoLabel.text = "MAX";
 				

@@ -523,13 +523,13 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 				}
 			} else if (coll.CompareTag ("POINT_OBJECT")) {
 			
-				StagePatternObjectPointObject collider = coll.GetComponent<StagePatternObjectPointObject> ();
-				collider.ClashPatternObject (0);
+				StagePatternObjectPointObject pointObject = coll.GetComponent<StagePatternObjectPointObject> ();
+				pointObject.ClashPatternObject (0);
 			
-				if (collider._pointObjectType == StagePatternObjectPointObject.PointObjectType.SavePoint) {
-					_characterSavePosition = new Vector3 (collider.ThisTransform.position.x, _thisTransform.position.y, _thisTransform.position.z);
+				if (pointObject._pointObjectType == StagePatternObjectPointObject.PointObjectType.SavePoint) {
+					_characterSavePosition = new Vector3 (pointObject.ThisTransform.position.x, _thisTransform.position.y, _thisTransform.position.z);
 				
-				} else if (collider._pointObjectType == StagePatternObjectPointObject.PointObjectType.EndPoint) {
+				} else if (pointObject._pointObjectType == StagePatternObjectPointObject.PointObjectType.EndPoint) {
 				
 					if (_shamanCharacterStateDelegate != null) {
 						_shamanCharacterStateDelegate (this, 20001);
@@ -538,11 +538,11 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 			
 			} else if (coll.CompareTag ("INFORMATION_OBJECT")) {
 			
-				StagePatternObjectInformationObject collider = coll.GetComponent<StagePatternObjectInformationObject> ();
-				collider.ClashPatternObject (0);
+				StagePatternObjectInformationObject informationObject = coll.GetComponent<StagePatternObjectInformationObject> ();
+				informationObject.ClashPatternObject (0);
 			
 				if (_shamanCharacterGetObjectDelegate != null) {
-					_shamanCharacterGetObjectDelegate (collider, 221f);
+					_shamanCharacterGetObjectDelegate (informationObject, 221f);
 				}
 			}
 		}

@@ -26,11 +26,11 @@ public class EffectObjectTwinkleType : DHPoolGameObject
 		_cellGameObjectList = new List<EffectObjectTwinkleCellSpriteObject>();
 		for (int i = 0; i < _cellObjectCreateNumber; i++)
 		{
-			GameObject gameObject = Object.Instantiate(_cellGameObject) as GameObject;
-			EffectObjectTwinkleCellSpriteObject component = gameObject.GetComponent<EffectObjectTwinkleCellSpriteObject>();
-			component.ThisTransform.parent = _thisTransform;
-			component.InitEffectObjectTwinkleCellSpriteObject();
-			_cellGameObjectList.Add(component);
+			GameObject cellObject = Object.Instantiate(_cellGameObject) as GameObject;
+			EffectObjectTwinkleCellSpriteObject cellSpriteObject = cellObject.GetComponent<EffectObjectTwinkleCellSpriteObject>();
+			cellSpriteObject.ThisTransform.parent = _thisTransform;
+			cellSpriteObject.InitEffectObjectTwinkleCellSpriteObject();
+			_cellGameObjectList.Add(cellSpriteObject);
 		}
 	}
 

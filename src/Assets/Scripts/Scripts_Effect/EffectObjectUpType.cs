@@ -24,11 +24,11 @@ public class EffectObjectUpType : DHPoolGameObject
 		_cellGameObjectList = new List<EffectObjectUpCellSpriteObject>();
 		for (int i = 0; i < _cellObjectCreateNumber; i++)
 		{
-			GameObject gameObject = Object.Instantiate(_cellGameObject) as GameObject;
-			EffectObjectUpCellSpriteObject component = gameObject.GetComponent<EffectObjectUpCellSpriteObject>();
-			component.ThisTransform.parent = _thisTransform;
-			component.InitEffectObjectUpCellSpriteObject();
-			_cellGameObjectList.Add(component);
+			GameObject cellObject = Object.Instantiate(_cellGameObject) as GameObject;
+			EffectObjectUpCellSpriteObject cellSpriteObject = cellObject.GetComponent<EffectObjectUpCellSpriteObject>();
+			cellSpriteObject.ThisTransform.parent = _thisTransform;
+			cellSpriteObject.InitEffectObjectUpCellSpriteObject();
+			_cellGameObjectList.Add(cellSpriteObject);
 		}
 	}
 

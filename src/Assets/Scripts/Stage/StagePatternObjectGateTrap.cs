@@ -137,11 +137,11 @@ public class StagePatternObjectGateTrap : PatternObject
 	
 	protected virtual void SetObjectClash ()
 	{
-		GameObject	eso	= PoolManager.Spawn ("EffectObjectSmokeType1");
-		EffectObjectSmokeType	laEso	= eso.GetComponent<EffectObjectSmokeType> ();
-		laEso.ResetEffectObject (new Vector3 (ThisTransform.position.x, ThisTransform.position.y,
-											  laEso.ThisTransform.position.z), SpriteSize);
-		laEso.StartAction ();
+		GameObject	smokeObject	= PoolManager.Spawn ("EffectObjectSmokeType1");
+		EffectObjectSmokeType	smokeEffect	= smokeObject.GetComponent<EffectObjectSmokeType> ();
+		smokeEffect.ResetEffectObject (new Vector3 (ThisTransform.position.x, ThisTransform.position.y,
+											  smokeEffect.ThisTransform.position.z), SpriteSize);
+		smokeEffect.StartAction ();
 		
 		if (Managers.Audio != null)
 		{

@@ -160,10 +160,10 @@ public class GameManager : MonoBehaviour {
 	  _mainCamera = Camera.main;																							// Camera Setting
 	  _mainCameraTransform = _mainCamera.transform;														// Camera Transform Data
 	  
-	  var r = 2 * _mainCamera.orthographicSize;
-	  var w = r * _mainCamera.aspect;
+	  var screenHeight = 2 * _mainCamera.orthographicSize;
+	  var screenWidth = screenHeight * _mainCamera.aspect;
 	  
-	  _screenSize = new Vector2( w, r );																				// Screen Size Data Save
+	  _screenSize = new Vector2( screenWidth, screenHeight );																				// Screen Size Data Save
 	  _baseOffsetTransform = new Vector2( _mainCameraTransform.position.x, _mainCameraTransform.position.y );	// Base Offset Transform Setting
 	    
 	  _parallaxManager = GetComponent<GameParallaxManager>();										// Parallax Manager Setting
@@ -193,11 +193,11 @@ public class GameManager : MonoBehaviour {
 	  	
 	  	string characterName = "ShamanCharacter/ShamanCharacter" + characterData.IndexNumber;
 	  	
-	  	GameObject tmpObject = Resources.Load( characterName ) as GameObject;
+	  	GameObject characterPrefab = Resources.Load( characterName ) as GameObject;
 	  	
-			GameObject tmp1 = Instantiate( tmpObject, new Vector3( -w, 0f, 0.0015f ), Quaternion.identity ) as GameObject;
+			GameObject characterObject = Instantiate( characterPrefab, new Vector3( -screenWidth, 0f, 0.0015f ), Quaternion.identity ) as GameObject;
 			
-			_currentCharacter = tmp1.GetComponent<ShamanCommonCharacter>();
+			_currentCharacter = characterObject.GetComponent<ShamanCommonCharacter>();
 	  } // if
 	} // Awake()
 	

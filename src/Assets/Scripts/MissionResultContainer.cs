@@ -79,7 +79,7 @@ public class MissionResultContainer : MonoBehaviour
 		
 		NGUITools.SetActive(this.gameObject, false);
 		
-		this._popUpState = 0;
+		this._popUpState = Constant.NOANIMATION;
 		
 		this.MissionAttainState = 0;
 	}
@@ -87,7 +87,7 @@ public class MissionResultContainer : MonoBehaviour
 	public void SetMissionResultContainer() 
 	{
 		if (Managers.UserData != null && Managers.GameBalanceData != null) {
-			this._popUpState = 0;
+			this._popUpState = Constant.NOANIMATION;
 			
 			int stageLevel = Managers.UserData.SelectStageLevel;
 			

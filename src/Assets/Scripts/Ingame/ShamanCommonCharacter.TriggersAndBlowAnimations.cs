@@ -338,7 +338,7 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 					food.ClashPatternObject (0);
 				
 					if (_shamanCharacterGetObjectDelegate != null) {
-						_shamanCharacterGetObjectDelegate (food, 501f);
+						_shamanCharacterGetObjectDelegate (food, (int)CharacterInfoObjectType.Food);
 					}
 				}
 			
@@ -350,7 +350,7 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 					coin.ClashPatternObject (0);
 				
 					if (_shamanCharacterGetObjectDelegate != null) {
-						_shamanCharacterGetObjectDelegate (coin, 502f);
+						_shamanCharacterGetObjectDelegate (coin, (int)CharacterInfoObjectType.Coin);
 					}
 				}
 			
@@ -362,7 +362,7 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 					bulletWeapon.ClashPatternObject (0);
 				
 					if (_shamanCharacterGetObjectDelegate != null) {
-						_shamanCharacterGetObjectDelegate (bulletWeapon, 503f);
+						_shamanCharacterGetObjectDelegate (bulletWeapon, (int)CharacterInfoObjectType.BulletWeapon);
 					}
 				}
 			} else if (coll.CompareTag ("COLLECTIONS")) {
@@ -373,7 +373,7 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 					collections.ClashPatternObject (0);
 				
 					if (_shamanCharacterGetObjectDelegate != null) {
-						_shamanCharacterGetObjectDelegate (collections, 505f);
+						_shamanCharacterGetObjectDelegate (collections, (int)CharacterInfoObjectType.Collections);
 					}
 				}
 			
@@ -385,7 +385,7 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 					collections.ClashPatternObject (0);
 				
 					if (_shamanCharacterGetObjectDelegate != null) {
-						_shamanCharacterGetObjectDelegate (collections, 506f);
+						_shamanCharacterGetObjectDelegate (collections, (int)CharacterInfoObjectType.CollectionsSpecial);
 					}
 				}
 			
@@ -397,7 +397,7 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 					keyCollections.ClashPatternObject (0);
 				
 					if (_shamanCharacterGetObjectDelegate != null) {
-						_shamanCharacterGetObjectDelegate (keyCollections, 507f);
+						_shamanCharacterGetObjectDelegate (keyCollections, (int)CharacterInfoObjectType.CollectionsKey);
 					}
 				}
 			
@@ -409,7 +409,7 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 					dropFood.ClashDropObject (0);
 				
 					if (_shamanCharacterGetDropObjectDelegate != null) {
-						_shamanCharacterGetDropObjectDelegate (dropFood, 501f);
+						_shamanCharacterGetDropObjectDelegate (dropFood, (int)CharacterInfoObjectType.Food);
 					}
 				}
 			
@@ -421,7 +421,7 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 					dropCoin.ClashDropObject (0);
 				
 					if (_shamanCharacterGetDropObjectDelegate != null) {
-						_shamanCharacterGetDropObjectDelegate (dropCoin, 502f);
+						_shamanCharacterGetDropObjectDelegate (dropCoin, (int)CharacterInfoObjectType.Coin);
 					}
 				}
 			
@@ -433,7 +433,7 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 					dropBulletWeapon.ClashDropObject (0);
 				
 					if (_shamanCharacterGetDropObjectDelegate != null) {
-						_shamanCharacterGetDropObjectDelegate (dropBulletWeapon, 503f);								
+						_shamanCharacterGetDropObjectDelegate (dropBulletWeapon, (int)CharacterInfoObjectType.BulletWeapon);								
 					}
 				}
 			
@@ -445,7 +445,7 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 					dropObjectKeyCollection.ClashDropObject (0);
 					
 					if (_shamanCharacterGetDropObjectDelegate != null) {
-						_shamanCharacterGetDropObjectDelegate (dropObjectKeyCollection, 507f);						
+						_shamanCharacterGetDropObjectDelegate (dropObjectKeyCollection, (int)CharacterInfoObjectType.CollectionsKey);						
 					}
 				}
 			} else if (coll.CompareTag ("BUBBLE_ITEM")) {
@@ -532,7 +532,7 @@ public partial class ShamanCommonCharacter : MonoBehaviour
 				} else if (pointObject._pointObjectType == StagePatternObjectPointObject.PointObjectType.EndPoint) {
 				
 					if (_shamanCharacterStateDelegate != null) {
-						_shamanCharacterStateDelegate (this, 20001);
+						_shamanCharacterStateDelegate (this, (int)CharacterState.GameSuccess);
 					}
 				}
 			
